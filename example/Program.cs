@@ -31,7 +31,8 @@ for (var linha = ""; linha != null; linha = Console.ReadLine())
     if (navegacao.CurrentPage != naTela)
     {
         naTela = navegacao.CurrentPage;
-        WebViewDa(naTela)?.Navigate(WebViewDa(naTela).Source);
+        var webview = WebViewDa(naTela);
+        webview?.Navigate(webview.Source);
     }
     Console.WriteLine("Na tela: " + naTela.GetType().Name);
 }

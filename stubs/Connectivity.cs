@@ -1,4 +1,4 @@
-// Stand-in do Xam.Plugin.Connectivity (a rede do celular): so os membros que o app usa.
+// Stand-in do Xam.Plugin.Connectivity (a rede do celular): so o que o app usa.
 using System.Net.NetworkInformation;
 
 namespace Plugin.Connectivity
