@@ -13,7 +13,7 @@ for (var linha = ""; linha != null; linha = Console.ReadLine())
     var pagina = navegacao.CurrentPage;
     if (linha == "voltar")
     {
-        pagina.SendBackButtonPressed();
+        if (!pagina.SendBackButtonPressed()) return; // o celular fecha o app
     }
     else if (linha == "tentar")
     {

@@ -88,12 +88,12 @@ public class AppTests
     }
 
     [Fact]
-    public void VoltarUsaOHistoricoEFicaNoApp()
+    public void VoltarUsaOHistoricoSenaoSaiDoApp()
     {
         var pagina = Tocar("https://dranotro.meldania.com/carrinho");
         Assert.True(pagina.SendBackButtonPressed());
         Assert.Contains("Voltou para: https://dranotro.meldania.com?Origem", saida.ToString());
-        Assert.True(pagina.SendBackButtonPressed());
+        Assert.False(pagina.SendBackButtonPressed());
     }
 
     [Fact]

@@ -109,7 +109,7 @@ namespace ValviTo
             else
             {
                 base.OnBackButtonPressed();
-                return true;
+                return false;
             }
         }
     }
