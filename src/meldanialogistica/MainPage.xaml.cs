@@ -39,31 +39,31 @@ namespace ValviTo
         }
 
         /* Função para Abertura da navegação do webview, evento toda abertura de pagina nava a função OnNavigating */
-        private void OnNavigating(object sender, WebNavigatingEventArgs s)
+        private void OnNavigating(object sender, WebNavigatingEventArgs e)
         {
-            if (Xamarin.Forms.Device.RuntimePlatform == "Android" && s.Url.ToLower().StartsWith("tel:"))
+            if (Xamarin.Forms.Device.RuntimePlatform == "Android" && e.Url.ToLower().StartsWith("tel:"))
             {
-                PhoneDialer.Open(s.Url); // Abrir para ligar para whatsapp,funcionou no Androd
-                s.Cancel = true;
+                PhoneDialer.Open(e.Url); // Abrir para ligar para whatsapp,funcionou no Androd
+                e.Cancel = true;
             }
-            if (Xamarin.Forms.Device.RuntimePlatform == "iOS" && s.Url.ToLower().StartsWith("tel:"))
+            if (Xamarin.Forms.Device.RuntimePlatform == "iOS" && e.Url.ToLower().StartsWith("tel:"))
             {
-                PhoneDialer.Open(s.Url.Remove(0, 4)); // Remover os 4 primeiros caracteres TEL: retira no iOS e abri normalmente no Android dai funciona em ambas Plataformas
-                s.Cancel = true;
+                PhoneDialer.Open(e.Url.Remove(0, 4)); // Remover os 4 primeiros caracteres TEL: retira no iOS e abri normalmente no Android dai funciona em ambas Plataformas
+                e.Cancel = true;
             }
 
 
-            if (s.Url.Contains("correios"))
+            if (e.Url.Contains("correios"))
             {
                 try
                 {
-                    OpenBrowser(s.Url);
-                    s.Cancel = true;
+                    OpenBrowser(e.Url);
+                    e.Cancel = true;
                 }
                 catch (Exception)
                 {
                 }
-                s.Cancel = true;
+                e.Cancel = true;
             }
 
         }
@@ -82,7 +82,7 @@ namespace ValviTo
             }
         }
 
-        private void OnNavigated(object sender, WebNavigatedEventArgs s)
+        private void OnNavigated(object sender, WebNavigatedEventArgs e)
         {
             /* Pegar idPush do OneSignal e enviar para o Webview */
 
