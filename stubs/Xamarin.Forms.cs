@@ -188,6 +188,6 @@ namespace Xamarin.Forms.PlatformConfiguration.AndroidSpecific
 
     public static class Application
     {
-        public static void SetWindowSoftInputModeAdjust(Xamarin.Forms.Element element, WindowSoftInputModeAdjust value) => Console.WriteLine("Janela do Android: teclado em modo " + value);
+        public static void SetWindowSoftInputModeAdjust(Element element, WindowSoftInputModeAdjust value) => Console.WriteLine("Janela do Android: teclado em modo " + value);
     }
 }
