@@ -41,12 +41,12 @@ namespace ValviTo
         /* Função para Abertura da navegação do webview, evento toda abertura de pagina nava a função OnNavigating */
         private void OnNavigating(object sender, WebNavigatingEventArgs e)
         {
-            if (Xamarin.Forms.Device.RuntimePlatform == "Android" && e.Url.ToLower().StartsWith("tel:"))
+            if (Xamarin.Forms.Device.RuntimePlatform == Device.Android && e.Url.ToLower().StartsWith("tel:"))
             {
                 PhoneDialer.Open(e.Url); // Abrir para ligar para whatsapp,funcionou no Androd
                 e.Cancel = true;
             }
-            if (Xamarin.Forms.Device.RuntimePlatform == "iOS" && e.Url.ToLower().StartsWith("tel:"))
+            if (Xamarin.Forms.Device.RuntimePlatform == Device.iOS && e.Url.ToLower().StartsWith("tel:"))
             {
                 PhoneDialer.Open(e.Url.Remove(0, 4)); // Remover os 4 primeiros caracteres TEL: retira no iOS e abri normalmente no Android dai funciona em ambas Plataformas
                 e.Cancel = true;
